@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class arrowScript7 : MonoBehaviour {
+	private float y;
+	public bool up = true;
+	// Use this for initialization
+	void Start () {
+		y = transform.position.y;
+	}
+	/// <summary>
+	/// Spins 50 degrees per second about z and bobs 2 units per second between y 24.82 and 26.
+	/// </summary>
+	void FixedUpdate () {
+		transform.Rotate(0f,0f, Time.deltaTime * 50);
+		if(up)
+		{
+			y += Time.deltaTime*2;
+		}
+		else
+		{
+			y -= Time.deltaTime*2;
+		}
+		if(transform.position.y >= 26)
+		{
+			up = false;	
+		}
+		else if(transform.position.y <=24.82)
+		{
+			up = true;
+		}
+		transform.position = new Vector3(transform.position.x,y,transform.position.z);
+	}
+}
