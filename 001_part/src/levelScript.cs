@@ -234,13 +234,10 @@ public class levelScript : MonoBehaviour
 		Application.LoadLevel("a3");
 	}
 	
-	/// <summary>
-	/// Unlike the other stages, this one does not set isloadingScreen, so no overlay is drawn
-	/// before the load.
-	/// </summary>
 	void calbekle4()
 	{
 		audio.PlayOneShot(click);
+		isloadingScreen=true;
 		Application.LoadLevel("a4");
 	}
 	

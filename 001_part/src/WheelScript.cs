@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The wheel script that CarControleScript looks up on the car; it calls none of its members.
+/// </summary>
+public class WheelScript : MonoBehaviour {
+}

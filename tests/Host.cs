@@ -1,0 +1,66 @@
+// The host's part in the tests: scenes built out of the real scripts, as Unity would load them.
+using System;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+static class Host
+{
+	public static void Reset(params string[] scenes)
+	{
+		Engine.Reset();
+		Engine.scenes.Clear();
+		Engine.scenes.AddRange(scenes);
+		Engine.sceneLoaded = null;
+	}
+
+	/// <summary>Loads a scene by name and lets build fill it, as the player loads a level.</summary>
+	public static void Enter(string scene, Action build)
+	{
+		Engine.sceneLoaded = name => build();
+		Application.LoadLevel(scene);
+		Engine.Step();
+		Engine.log.Clear();
+	}
+
+	public static GameObject Make(string name, string tag = "Untagged") { return new GameObject(name) { tag = tag }; }
+
+	/// <summary>An object with an AudioSource and the script, the usual shape of a menu or a car.</summary>
+	public static T With<T>(string name) where T : Component, new()
+	{
+		GameObject go = Make(name);
+		go.AddComponent<AudioSource>();
+		return go.AddComponent<T>();
+	}
+
+	public static Collider Box(string name, string tag, Vector3 position)
+	{
+		GameObject go = Make(name, tag);
+		go.transform.position = position;
+		return go.AddComponent<Collider>();
+	}
+
+	public static GUIStyle Style(string name) { return new GUIStyle { name = name }; }
+	public static Texture2D Tex(string name) { return new Texture2D(1, 1) { name = name }; }
+	public static AudioClip Clip(string name, float length = 1) { return new AudioClip(name, length); }
+
+	public static GUISkin Skin()
+	{
+		var skin = new GUISkin { customStyles = new GUIStyle[30] };
+		for (int i = 0; i < skin.customStyles.Length; i++) skin.customStyles[i] = Style("style" + i);
+		return skin;
+	}
+
+	/// <summary>Sets public fields by name, as the Inspector does.</summary>
+	public static T Set<T>(T script, params object[] pairs)
+	{
+		for (int i = 0; i < pairs.Length; i += 2) script.GetType().GetField((string)pairs[i]).SetValue(script, pairs[i + 1]);
+		return script;
+	}
+
+	public static void Steps(int n, float dt = 0.02f) { for (int i = 0; i < n; i++) Engine.Step(dt); }
+	public static void Click(float x, float y) { Engine.Click(x, y); Steps(2); }
+	public static void Press(KeyCode key) { Engine.Press(key); Steps(2); }
+	public static bool Logged(string line) { return Engine.log.Contains(line); }
+	public static bool Drawn(string part) { return Engine.gui.Exists(l => l.Contains(part)); }
+}
