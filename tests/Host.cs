@@ -62,5 +62,6 @@ static class Host
 	public static void Click(float x, float y) { Engine.Click(x, y); Steps(2); }
 	public static void Press(KeyCode key) { Engine.Press(key); Steps(2); }
 	public static bool Logged(string line) { return Engine.log.Contains(line); }
-	public static bool Drawn(string part) { return Engine.gui.Exists(l => l.Contains(part)); }
+	/// <summary>The last OnGUI pass drew this whole line, or something with this style or texture name.</summary>
+	public static bool Drawn(string line) { return Engine.gui.Exists(l => l == line || l.EndsWith(" " + line)); }
 }
