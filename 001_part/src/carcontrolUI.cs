@@ -9,7 +9,7 @@ public float my_time;
 public float score;
 /// <summary>
 /// Static fields are shared by all instances and persist across level loads. Start resets only
-/// collision_bool and the two gate flags.
+/// collision_bool, mission_bool and the two gate flags.
 /// </summary>
 public static int Objectives ;
 public float myTimer ;
@@ -35,14 +35,14 @@ public bool CollisionChk;
 public GUISkin guiSkin;
 public static bool Gateopen_bool;
 public static bool Gateopen_bool_o;
-private GameObject Man_1;
-private GameObject Man_2;
-private GameObject Man_3;
-private GameObject Man_4;
-private GameObject Man_5;
-private GameObject Man_6;
-private GameObject Man_7;
-private GameObject Man_8;
+public GameObject Man_1;
+public GameObject Man_2;
+public GameObject Man_3;
+public GameObject Man_4;
+public GameObject Man_5;
+public GameObject Man_6;
+public GameObject Man_7;
+public GameObject Man_8;
 public bool collision_bool_h;
 public int collision_count;
 bool Hospital_Strecher_bool  = true;
@@ -60,11 +60,13 @@ PlayerPrefs.SetInt("LevelClear" ,0);
 PlayerPrefs.SetInt("GameOver" ,0);
 PlayerPrefs.SetInt("Strecher" ,1);
 PlayerPrefs.SetInt("ArrowDirection" ,0);
+PlayerPrefs.SetInt("timer_start" ,1);
  collision_count =0;
  my_time = 0;
 gameover = false;
 destroytime = 5;
 mission_bool1  = false;
+mission_bool  = false;
 Gateopen_bool  = false;
 Gateopen_bool_o  = false;
 
@@ -120,8 +122,6 @@ if(destroytime <=0)
 public void mytime()
 {
 bool b = true;
-// The clock only runs after another script stores 1 under "timer_start". Start never sets that
-// key.
 if(PlayerPrefs.GetInt("timer_start")==1)
 {
 	if(startnow == b)

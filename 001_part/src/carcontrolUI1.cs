@@ -48,6 +48,7 @@ public class carcontrolUI1 : MonoBehaviour {
 		PlayerPrefs.SetInt("LevelClear",0);
 		PlayerPrefs.SetInt("GameOver",0);
 		PlayerPrefs.SetInt("ArrowDirectionTM",0);
+		PlayerPrefs.SetInt("timer_start",1);
 		// Time_Mode counts stretchers spawned this level, 0 to 6. At 6 no branch below matches, so
 		// a later Strecher request stays set and spawns nothing.
 		PlayerPrefs.SetInt("Time_Mode",0);
@@ -56,6 +57,7 @@ public class carcontrolUI1 : MonoBehaviour {
 		gameover=false;
 		destroytime=5;
 		mission_bool1 = false;
+		mission_bool=false;
 		Gateopen_bool=false;
 		Gateopen_bool_o=false;
 		Hospital_Strecher_bool=true;

@@ -4,7 +4,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 namespace UnityEngine
 {
@@ -171,7 +174,7 @@ namespace UnityEngine
 				foreach (Component c in go.components) { c.destroyed = true; if (c is MonoBehaviour m) behaviours.Remove(m); }
 				objects.Remove(go);
 				foreach (GameObject child in objects.ToArray())
-					if (child.transform.parent == go.transform) DestroyNow(child);
+					if (ReferenceEquals(child.transform.parent, go.transform)) DestroyNow(child);
 			}
 			else if (obj is Component c)
 			{
