@@ -33,6 +33,30 @@ static class Host
 		return go.AddComponent<T>();
 	}
 
+	/// <summary>A car of a level scene: Rigidbody, AudioSource and the script, with its skin.</summary>
+	public static GameObject Car<T>(string scene = "a1") where T : Component, new()
+	{
+		GameObject car = null;
+		Reset("main", "levely", "a1", "a2");
+		Enter(scene, () =>
+		{
+			car = Make("Car");
+			car.AddComponent<Rigidbody>();
+			car.AddComponent<AudioSource>();
+			Set(car.AddComponent<T>(), "guiSkin", Skin());
+		});
+		return car;
+	}
+
+	/// <summary>Adds the script of the project named type.</summary>
+	public static MonoBehaviour Add(GameObject go, string type)
+	{
+		return (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(typeof(levelScript).Assembly.GetType(type)).Invoke(go, null);
+	}
+
+	/// <summary>Sends the trigger entry of a box with this tag, as physics would.</summary>
+	public static void Enters(Component who, string tag) { who.gameObject.SendMessage("OnTriggerEnter", Box(tag, tag, Vector3.zero)); }
+
 	public static Collider Box(string name, string tag, Vector3 position)
 	{
 		GameObject go = Make(name, tag);

@@ -6,22 +6,8 @@ using static Host;
 
 public class HudTests
 {
-	static GameObject Car<T>(string scene = "a1") where T : Component, new()
-	{
-		GameObject car = null;
-		Reset("main", "levely", "a1", "a2");
-		Enter(scene, () =>
-		{
-			car = Make("Car");
-			car.AddComponent<Rigidbody>();
-			car.AddComponent<AudioSource>();
-			Set(car.AddComponent<T>(), "guiSkin", Skin());
-		});
-		return car;
-	}
-
 	/// <summary>How many objects of the scene, shown or hidden, have this name.</summary>
-	static int Count(string name) { return Engine.objects.Count(o => o.name == name); }
+	internal static int Count(string name) { return Engine.objects.Count(o => o.name == name); }
 
 	[Fact]
 	public void PauseScriptPausesResumesRestartsAndGoesToMain()
@@ -139,14 +125,12 @@ public class HudTests
 		Assert.Equal(new Vector3(2, 0, 0), sounds[1].position);
 	}
 
-	static carcontrolUI Rescue(string scene = "a1")
+	internal static carcontrolUI Rescue(string scene = "a1")
 	{
 		carcontrolUI hud = Set(Car<carcontrolUI>(scene).GetComponent<carcontrolUI>(), "buttonClick", Clip("click"));
 		for (int i = 1; i <= 8; i++) Set(hud, "Man_" + i, Make("Man_" + i));
 		return hud;
 	}
-
-	static void Enters(Component car, string tag) { car.gameObject.SendMessage("OnTriggerEnter", Box(tag, tag, Vector3.zero)); }
 
 	[Fact]
 	public void RescueHudRunsItsClockGatesMenAndMissionPanel()
@@ -254,7 +238,7 @@ public class HudTests
 		}
 	}
 
-	static carcontrolUI1 TimeMode()
+	internal static carcontrolUI1 TimeMode()
 	{
 		carcontrolUI1 hud = Car<carcontrolUI1>().GetComponent<carcontrolUI1>();
 		GameObject point = Make("atpoint_1"), hospital = Make("atpoint_Hosp");

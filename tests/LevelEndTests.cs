@@ -52,8 +52,7 @@ public class LevelEndTests
 			GameObject car = Make("Car");
 			car.transform.position = position;
 			car.AddComponent<Rigidbody>();
-			end = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(typeof(finishScript).Assembly.GetType(script)).Invoke(car, null);
-			Set(end, "guiSkin", Skin(), "levelclear", Tex("levelclear"), "TimeOut", Tex("TimeOut"), "LevelFail", Tex("LevelFail"));
+			end = Set(Add(car, script), "guiSkin", Skin(), "levelclear", Tex("levelclear"), "TimeOut", Tex("TimeOut"), "LevelFail", Tex("LevelFail"));
 		});
 		return end;
 	}
