@@ -19,7 +19,7 @@ namespace UnityEngine
 		public static int width = 1280, height = 720;
 	}
 
-	public enum KeyCode { None = 0, Space = 32, Escape = 27, A = 97 }
+	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
 
 	public static class Input
 	{
@@ -100,7 +100,7 @@ namespace UnityEngine
 		public static void Log(object message) { Engine.Log("Log " + Convert.ToString(message, CultureInfo.InvariantCulture)); }
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+	public enum AndroidActivityIndicatorStyle { Large = 0 }
 
 	public static class Handheld
 	{
