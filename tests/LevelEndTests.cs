@@ -4,18 +4,10 @@ using static Host;
 
 public class LevelEndTests
 {
-	static T Car<T>() where T : Component, new()
-	{
-		GameObject car = Make("Car");
-		car.AddComponent<Rigidbody>();
-		return Set(car.AddComponent<T>(), "guiSkin", Skin(), "levelclear", Tex("levelclear"), "TimeOut", Tex("TimeOut"), "LevelFail", Tex("LevelFail"));
-	}
-
 	[Fact]
 	public void FinishTriggerShowsTheClearPanelAndItsButtonsLoad()
 	{
-		Reset("main", "levely", "a1");
-		finishScript end = Car<finishScript>();
+		var end = (finishScript)EnterWith("finishScript", "a1", Vector3.zero);
 		Engine.Step();
 		end.gameObject.SendMessage("OnTriggerEnter", Box("Wall", "Untagged", Vector3.zero));
 		Engine.Step();
@@ -32,9 +24,8 @@ public class LevelEndTests
 		Assert.Equal("LoadLevel levely", Engine.log[Engine.log.Count - 1]);
 		Assert.Equal(1, PlayerPrefs.GetInt("GameOver"));
 
-		Reset("main", "levely", "a1");
-		end = Car<finishScript>();
-		end.complete = true;
+		end = (finishScript)EnterWith("finishScript", "a1", Vector3.zero);
+		Enters(end, "Finish");
 		Click(640, 470);
 		Assert.Equal("LoadLevel main", Engine.log[Engine.log.Count - 1]);
 	}
