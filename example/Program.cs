@@ -22,7 +22,7 @@ static class Program
 		Engine.Click(640 + level1.x * 72, 360 - level1.y * 72);
 		Frames(1, "level1 clicked");
 		Frames(2, "level 1");
-		Car().SendMessage("OnTriggerEnter", GameObject("FinishLine").GetComponent<Collider>());
+		GameObject("Car").SendMessage("OnTriggerEnter", GameObject("FinishLine").GetComponent<Collider>());
 		Frames(1, "finish line reached");
 		Engine.Click(640, 320);
 		Frames(2, "next clicked");
@@ -45,7 +45,6 @@ static class Program
 	static readonly Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
 	static GameObject Make(string name) { return made[name] = new GameObject(name); }
 	static GameObject GameObject(string name) { return made[name]; }
-	static GameObject Car() { return made["Car"]; }
 
 	static GUIStyle Style(string name) { return new GUIStyle { name = name }; }
 	static Texture2D Texture(string name) { return new Texture2D(1, 1) { name = name }; }

@@ -85,7 +85,6 @@ static class Host
 	public static void Steps(int n, float dt = 0.02f) { for (int i = 0; i < n; i++) Engine.Step(dt); }
 	public static void Click(float x, float y) { Engine.Click(x, y); Steps(2); }
 	public static void Press(KeyCode key) { Engine.Press(key); Steps(2); }
-	public static bool Logged(string line) { return Engine.log.Contains(line); }
 	/// <summary>The last OnGUI pass drew this whole line, or something with this style or texture name.</summary>
 	public static bool Drawn(string line) { return Engine.gui.Exists(l => l == line || l.EndsWith(" " + line)); }
 }
