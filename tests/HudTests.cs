@@ -64,20 +64,23 @@ public class HudTests
 		Click(60, 50);
 		Click(950, 360);
 		Assert.Equal(new[] { "ActivityIndicator", "LoadLevel main" }, Engine.log.Skip(Engine.log.Count - 2));
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
 	public void PppFillFollowsHealthAndAtZeroOffersRestartAndMenuWithoutPause()
 	{
-		Health();
+		ppp hud = Health();
 		Engine.Step();
 		ppp.playerHealth = 500;
 		Engine.Step();
 		Assert.True(Drawn("DrawTexture (151.2,71.3,97.2,-18) \"\" clockFG"));
 		Press(KeyCode.Escape);
 		Assert.True(ppp.isPause && Drawn("pause"));
+		Assert.True(Time.timeScale == 0 && hud.rigidbody.constraints == RigidbodyConstraints.FreezeAll);
 		Press(KeyCode.Escape);
 		Assert.False(ppp.isPause);
+		Assert.True(Time.timeScale == 1 && hud.rigidbody.constraints == RigidbodyConstraints.None);
 
 		ppp.playerHealth = 0;
 		Press(KeyCode.Escape);
@@ -115,6 +118,12 @@ public class HudTests
 		Assert.Equal("Time: 0.04", time.GetComponent<Text>().text);
 		Assert.Equal("(217.6,7.2,179.2,179.2)", script.RightPedal.pixelInset.ToString());
 		Assert.Equal(new Vector3(0, -0.5f, 0), car.GetComponent<Rigidbody>().centerOfMass);
+		wheel.rpm = 1000;
+		Steps(2);
+		Assert.Equal(2.6f, car.GetComponent<AudioSource>().pitch, 4);
+		script.gearRatio = new int[0];
+		Engine.Step();
+		Assert.Equal(2.6f, car.GetComponent<AudioSource>().pitch, 4);
 
 		car.SendMessage("OnCollisionEnter", new Collision(car, new ContactPoint(Vector3.zero)));
 		car.SendMessage("OnCollisionEnter", new Collision(Make("Wall"), new ContactPoint(new Vector3(1, 0, 0)), new ContactPoint(new Vector3(2, 0, 0))));
@@ -135,7 +144,6 @@ public class HudTests
 	[Fact]
 	public void RescueHudRunsItsClockGatesMenAndMissionPanel()
 	{
-		PlayerPrefs.SetInt("MissionComplete", 0);
 		carcontrolUI hud = Rescue();
 		Engine.Step();
 		Assert.Equal(1, PlayerPrefs.GetInt("Strecher"));
@@ -170,7 +178,6 @@ public class HudTests
 		Engine.Step();
 
 		Rescue("a2");
-		PlayerPrefs.SetInt("MissionComplete", 0);
 		Engine.Step();
 		Assert.True(Drawn("style8"));
 	}
@@ -186,8 +193,11 @@ public class HudTests
 		foreach (var (make, clock) in huds)
 		{
 			MonoBehaviour hud = make();
+			// What a finished or lost level leaves behind.
+			PlayerPrefs.SetInt("MissionComplete", 1);
+			hud.GetType().GetField("destroy_bool").SetValue(null, true);
 			Engine.Step(clock - 125.5f);
-			Assert.True(Drawn("\"02:05:50\" style0"));
+			Assert.True(Drawn("\"02:05:50\" style0") && !Drawn("style24"));
 			Engine.Step(125.4f);
 			Assert.False(GameOver(hud));
 			Steps(12);

@@ -88,7 +88,7 @@ public class LevelEndTests
 	}
 
 	[Fact]
-	public void ReachedShowsTheFailPanelWhoseButtonLoadsTheNextScene()
+	public void ReachedShowsTheFailPanelWhoseButtonRetriesTheLevel()
 	{
 		foreach (string script in levelEnds)
 		{
@@ -100,7 +100,7 @@ public class LevelEndTests
 				Engine.Step();
 				Assert.True(Drawn("LevelFail"), script);
 				Click(640, 320);
-				Assert.Equal(new[] { "LoadLevel a2" }, Engine.log);
+				Assert.Equal(new[] { "LoadLevel a1" }, Engine.log);
 				Assert.Equal(1, PlayerPrefs.GetInt("GameOver"));
 			}
 			finally { reached.SetValue(null, false); }

@@ -217,6 +217,13 @@ public class PropTests
 		Steps(150);
 		Assert.True(brakes.cam1.active && !brakes.cam2.active);
 		Assert.Equal(RigidbodyConstraints.None, car.GetComponent<Rigidbody>().constraints);
+
+		Enters(brakes, "boxcollider2");
+		Steps(200);
+		Assert.True(brakes.cam2.active);
+		Assert.Equal(RigidbodyConstraints.FreezePositionZ, car.GetComponent<Rigidbody>().constraints);
+		Steps(150);
+		Assert.True(brakes.cam1.active && !brakes.cam2.active);
 	}
 
 	/// <summary>Records the explosion's messages, as a damageable object of a scene would.</summary>

@@ -34,7 +34,8 @@ public class ApplyBrakes : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs every 0.5 s from Start, but changes nothing until a trigger sets boolCheck.
+	/// Runs every 0.5 s from Start, but changes nothing until a trigger sets boolCheck. A release
+	/// clears boolCheck and timer, so the next trigger holds the car as long again.
 	/// </summary>
 	void ReleaseBrakes(){
 		if (boolCheck == true) {
@@ -44,6 +45,8 @@ public class ApplyBrakes : MonoBehaviour {
 				cam1.SetActive (true);
 				cam2.SetActive (false);
 				rigidbody.constraints = RigidbodyConstraints.None;
+				boolCheck = false;
+				timer = 0.0f;
 			}
 		}
 	}

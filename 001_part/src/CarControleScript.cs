@@ -105,8 +105,10 @@ public class CarControleScript : MonoBehaviour
     void EngineSound (){
 		int i = 0;
     	
-		// Picks the first entry above the current speed, so gearRatio must be ascending.
-		for (; i<gearRatio.Length; i++) {
+		if(gearRatio.Length==0) return;
+		// Picks the first entry above the current speed, else the last entry, so gearRatio must be
+		// ascending.
+		for (; i<gearRatio.Length-1; i++) {
 			if(gearRatio[i]>currentSpeed){
 				break;
 			}
@@ -123,7 +125,8 @@ public class CarControleScript : MonoBehaviour
           gearMaxValue=gearRatio[i];
 
             // Pitch runs from 1 to 2 across each band. Example: gearRatio {40,80,120} at speed 60
-            // gives i=1 and pitch 1.5. A negative speed falls in band 0 and drops below 1.
+            // gives i=1 and pitch 1.5. A negative speed falls in band 0 and drops below 1; a speed
+            // past the last entry stays in the last band and rises above 2.
             float enginePitch = ((currentSpeed - gearMinValue) / (gearMaxValue - gearMinValue)) + 1;
 
             GetComponent<AudioSource>().pitch = enginePitch; // Engine Sound

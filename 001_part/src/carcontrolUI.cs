@@ -9,7 +9,7 @@ public float my_time;
 public float score;
 /// <summary>
 /// Static fields are shared by all instances and persist across level loads. Start resets only
-/// collision_bool, mission_bool and the two gate flags.
+/// collision_bool, mission_bool, the two destroy flags and the two gate flags.
 /// </summary>
 public static int Objectives ;
 public float myTimer ;
@@ -61,12 +61,15 @@ PlayerPrefs.SetInt("GameOver" ,0);
 PlayerPrefs.SetInt("Strecher" ,1);
 PlayerPrefs.SetInt("ArrowDirection" ,0);
 PlayerPrefs.SetInt("timer_start" ,1);
+PlayerPrefs.SetInt("MissionComplete" ,0);
  collision_count =0;
  my_time = 0;
 gameover = false;
 destroytime = 5;
 mission_bool1  = false;
 mission_bool  = false;
+destroy_bool  = false;
+destroyrock_bool  = false;
 Gateopen_bool  = false;
 Gateopen_bool_o  = false;
 
@@ -96,7 +99,8 @@ Hospital_Strecher_bool = false;
 	PlayerPrefs.SetInt("MissionComplete",1);
 }
 
-// Once the mission is complete the clock is held at 150 every frame, so it can no longer run out.
+// Once the mission is complete the clock is held at 150 every frame, so it can no longer run out
+// in this level; Start clears the saved flag for the next one.
 if(PlayerPrefs.GetInt("MissionComplete")==1)
 	{
 	myTimer = 150f;			

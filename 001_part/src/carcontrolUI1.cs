@@ -49,6 +49,7 @@ public class carcontrolUI1 : MonoBehaviour {
 		PlayerPrefs.SetInt("GameOver",0);
 		PlayerPrefs.SetInt("ArrowDirectionTM",0);
 		PlayerPrefs.SetInt("timer_start",1);
+		PlayerPrefs.SetInt("MissionComplete",0);
 		// Time_Mode counts stretchers spawned this level, 0 to 6. At 6 no branch below matches, so
 		// a later Strecher request stays set and spawns nothing.
 		PlayerPrefs.SetInt("Time_Mode",0);
@@ -58,6 +59,8 @@ public class carcontrolUI1 : MonoBehaviour {
 		destroytime=5;
 		mission_bool1 = false;
 		mission_bool=false;
+		destroy_bool=false;
+		destroyrock_bool=false;
 		Gateopen_bool=false;
 		Gateopen_bool_o=false;
 		Hospital_Strecher_bool=true;

@@ -53,10 +53,15 @@ public class ppp : MonoBehaviour
 
     public void Update()
     {
-        // GetKey is true on every frame the key is held, so holding Escape flips isPause once per
-        // frame. Toggling stops once health reaches 0.
-        if (Input.GetKey(KeyCode.Escape) && playerHealth > 0)
+        // GetKeyDown is true only on the frame Escape goes down, so each press flips isPause once, and
+        // time and this rigidbody freeze and thaw with it as with the buttons. Toggling stops once
+        // health reaches 0.
+        if (Input.GetKeyDown(KeyCode.Escape) && playerHealth > 0)
+        {
             isPause = !isPause; //reverse the values
+            Time.timeScale = isPause ? 0 : 1;
+            rigidbody.constraints = isPause ? RigidbodyConstraints.FreezeAll : RigidbodyConstraints.None;
+        }
     }
 	
 	
@@ -113,6 +118,7 @@ public class ppp : MonoBehaviour
 				{
 					StartCoroutine(Load());
 					isPause = false;
+					Time.timeScale = 1;
 					Application.LoadLevel("main");
 				}
 				

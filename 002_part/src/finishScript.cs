@@ -224,7 +224,7 @@ public class finishScript : MonoBehaviour
             if (GUI.Button(new Rect(Screen.width * 0.40f, Screen.height * 0.40f, Screen.width * 0.20f, Screen.height * 0.10f), string.Empty, guiSkin.customStyles[1]))
             {
 
-                Application.LoadLevel(Application.loadedLevel + 1);
+                Application.LoadLevel(Application.loadedLevel);
                 PlayerPrefs.SetInt("GameOver", 1);
                 Timer = 0;
 

@@ -161,7 +161,7 @@ public class finishScript2 : MonoBehaviour {
 			GUI.DrawTexture (new Rect (Screen.width * 0.3f, Screen.height * 0.15f, Screen.width * 0.4f, Screen.height * 0.7f), LevelFail);
 			//customStyle
 			if (GUI.Button (new Rect (Screen.width * 0.4f, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, guiSkin.customStyles [1])) {
-				Application.LoadLevel (Application.loadedLevel + 1);
+				Application.LoadLevel (Application.loadedLevel);
 				Timer = 0; //this should do the reset so the player returns to the game again
 				PlayerPrefs.SetInt ("GameOver", 1);
 			}

@@ -186,9 +186,9 @@ public class finishScript6 : MonoBehaviour {
 			GUI.DrawTexture(new Rect (Screen.width * 0.30f, Screen.height * 0.15f, Screen.width * 0.4f ,Screen.height * 0.7f), LevelFail);
 			if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height*0.1f), string.Empty , guiSkin.customStyles[1])) {
 				
-				// This loads the next scene by build index, so it depends on the order of scenes
-				// in the build settings.
-				Application.LoadLevel(Application.loadedLevel + 1);
+				// This reloads the current scene by build index, so the player tries the level
+				// again.
+				Application.LoadLevel(Application.loadedLevel);
 				PlayerPrefs.SetInt("GameOver", 1);
 				 Timer = 0;
 			}

@@ -200,8 +200,8 @@ public class finishScript9 : MonoBehaviour
             
             if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.4f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, guiSkin.customStyles[1]))
             {
-                // Uses build index plus one, so levels must sit consecutively in the build order.
-                Application.LoadLevel(Application.loadedLevel + 1);
+                // Reloads the current scene by build index, so the player tries the level again.
+                Application.LoadLevel(Application.loadedLevel);
                 PlayerPrefs.SetInt("GameOver", 1);
 
                 this.Timer = 0;
