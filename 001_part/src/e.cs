@@ -25,19 +25,19 @@ public class e : MonoBehaviour {
 		this.PlaySounds();
 		var explosionPos = this.transform.position;		
 		var colliders = Physics.OverlapSphere(explosionPos, this.explosionRadius);
-		for (int i = 0; (i < colliders.Length); i++) {
+		for (int i = 0; i < colliders.Length; i++) {
 			var hit = colliders[i];
 			var closestPoint = hit.ClosestPointOnBounds(explosionPos);
 			var distance = Vector3.Distance(closestPoint, explosionPos);
 			// Damage falls linearly from full at the centre to 0 at the radius, measured to the
 			// nearest bounds point. At radius 5 and distance 2, the result is 0.6 * 100 = 60.
-			var hitPoints = (1.0F - Mathf.Clamp01((distance / this.explosionRadius)));
-			hitPoints = (hitPoints * this.explosionDamage);
+			var hitPoints = 1.0F - Mathf.Clamp01(distance / this.explosionRadius);
+			hitPoints = hitPoints * this.explosionDamage;
 			hit.SendMessageUpwards("ApplyDamage", hitPoints, SendMessageOptions.DontRequireReceiver);
 			hit.SendMessageUpwards("PlayerDamage", hitPoints, SendMessageOptions.DontRequireReceiver);
 			// Receivers are optional. Untagged colliders get "Exploasion" twice.
 			hit.SendMessageUpwards("Exploasion", hitPoints, SendMessageOptions.DontRequireReceiver);
-			if ((hit.transform.tag == "Untagged"))
+			if (hit.transform.tag == "Untagged")
 				hit.SendMessageUpwards("Exploasion", hitPoints, SendMessageOptions.DontRequireReceiver);
 		}
 		colliders = Physics.OverlapSphere(explosionPos, this.explosionRadius);
@@ -48,7 +48,7 @@ public class e : MonoBehaviour {
 		}
 		// When sounds exist, the object is destroyed after the clip length, regardless of
 		// destryObject and explosionTimeout.
-		if ((audio && (explosionSounds.Length > 0))) {
+		if (audio && explosionSounds.Length > 0) {
 			yield return new WaitForSeconds(audio.clip.length);
 			Destroy(this.gameObject);
 		}
@@ -59,16 +59,16 @@ public class e : MonoBehaviour {
 	public void Update () {
 		// Clears "Blood" 0.2 s after seeing it set. A new Invoke is queued every frame until the
 		// flag clears.
-		if ((PlayerPrefs.GetInt("Blood") == 1)) {
+		if (PlayerPrefs.GetInt("Blood") == 1) {
 			Invoke("Bloodtex_false", 0.2F);
 		}
 	}
 	
 	public void PlaySounds () {
-		if ((explosionSounds.Length > 0)) {
+		if (explosionSounds.Length > 0) {
 			audio.clip = explosionSounds[Random.Range(0, explosionSounds.Length)];
 			// The sound plays only if "Sound Status" is exactly the string "True".
-			if ((PlayerPrefs.GetString("Sound Status") == "True"))
+			if (PlayerPrefs.GetString("Sound Status") == "True")
 				audio.Play();
 		}
 	}
