@@ -125,10 +125,9 @@ if(destroytime <=0)
 }
 public void mytime()
 {
-bool b = true;
 if(PlayerPrefs.GetInt("timer_start")==1)
 {
-	if(startnow == b)
+	if(startnow == true)
 	{
 
 	if(isPause== false)

@@ -144,8 +144,7 @@ public class carcontrolUI1 : MonoBehaviour {
   	}
   	
   	void mytime(){
-  		bool started = true;
-		if(PlayerPrefs.GetInt("timer_start")==1 && startnow==started){
+		if(PlayerPrefs.GetInt("timer_start")==1 && startnow==true){
 			// Pausing also sets timeScale to 0, which makes deltaTime 0 anyway.
 			if (isPause==false)
 				myTimer -= Time.deltaTime;

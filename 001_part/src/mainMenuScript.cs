@@ -93,12 +93,10 @@ public class mainMenuScript : MonoBehaviour {
 		 
 		
 			
-				AudioSource[] array = allAudioSources;
 			int i = 0;
-			int value = array.Length;
-			while (i < value)
+			while (i < allAudioSources.Length)
 			{  
-				array[i].Stop();
+				allAudioSources[i].Stop();
 				i++;
 			}
 		
