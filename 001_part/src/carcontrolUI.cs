@@ -106,10 +106,10 @@ if(PlayerPrefs.GetInt("MissionComplete")==1)
 	myTimer = 150f;			
 	}
 mytime();
-Destroy ();
+CheckUpsideDown ();
 
 }
-void Destroy ()
+void CheckUpsideDown ()
 {
 // Upright means the car's up axis points skyward. A negative dot product (overturned) counts down;
 // a positive one resets to 5 s; exactly 0, on its side, leaves the countdown as it is.

@@ -122,17 +122,16 @@ public class carcontrolUI1 : MonoBehaviour {
 		if(PlayerPrefs.GetInt("MissionComplete")==1){
 			myTimer=180.0f;
 		}mytime();
-		Destroy();
+		CheckUpsideDown();
 	}
 	
 	
 	/// <summary>
 	/// Counts down 5 s while the vehicle is upside down (its up axis points below the horizon),
 	/// e.g. 5 s on the roof ends the game. A dot of exactly 0 (on its side) leaves the count
-	/// unchanged. This overload takes no arguments, so Destroy(obj, t) calls still reach
-	/// Object.Destroy.
+	/// unchanged.
 	/// </summary>
-	void Destroy () {
+	void CheckUpsideDown () {
   		if (Vector3.Dot(Vector3.up,transform.up) < 0)
   			destroytime-=Time.deltaTime;
   		else if (Vector3.Dot(Vector3.up,transform.up) > 0)
